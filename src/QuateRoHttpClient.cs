@@ -78,7 +78,7 @@ namespace Resto.Front.Api.QuateRo
             switch (SendData)
             {
                 case BuyerRequest d:
-                    return Send("buyer-info", HttpMethod.Post, d);
+                    return Send("/buyer-info", HttpMethod.Post, d);
 
                 case TransactionStatusRequest c:
                     // The placeholders in this path are sent literally and the request fields are

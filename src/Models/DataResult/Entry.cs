@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using Resto.Front.Api.QuateRo.Models.DataResults;
 
 namespace Resto.Front.Api.QuateRo.Models.DataResult
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Resto.Front.Api.QuateRo.Models.DataResults;
 using System.Text;
 using Newtonsoft.Json;
 
@@ -71,7 +72,7 @@ namespace Resto.Front.Api.QuateRo.Models.DataResult
         public void Deconstruct(out Amount Amount, out int Percent, out string Visible, out string Precise)
         {
             Amount = this.Amount;
-            Percent = this.Percent;
+            Percent = (int)this.Percent;
             Visible = this.Visible;
             Precise = this.Precise;
         }

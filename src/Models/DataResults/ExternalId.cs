@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Text;
 
-namespace Resto.Front.Api.QuateRo.Models.DataResult
+namespace Resto.Front.Api.QuateRo.Models.DataResults
 {
     /// <summary>
     /// Id with no extra members. Equality, hashing and printing all delegate to Id, so an

@@ -1,7 +1,7 @@
 using System.Text;
 using Newtonsoft.Json;
 
-namespace Resto.Front.Api.QuateRo.Models.DataResult
+namespace Resto.Front.Api.QuateRo.Models.DataResults
 {
     /// <summary>
     /// Original cart total before discounts, adding nothing to Amount. Its overrides only delegate

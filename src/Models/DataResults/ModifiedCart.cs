@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
-namespace Resto.Front.Api.QuateRo.Models.DataResult
+namespace Resto.Front.Api.QuateRo.Models.DataResults
 {
     /// <summary>
     /// Whole recalculated cart. Discounts are split into entry, cart and total parts; spent, top-up
