@@ -83,7 +83,7 @@ namespace Resto.Front.Api.QuateRo
                 case TransactionStatusRequest c:
                     // The placeholders in this path are sent literally and the request fields are
                     // not used; it is a GET with no body.
-                    return SendAsync("/transaction/{id}/{type}", HttpMethod.Get).Result;
+                    return SendAsync("/transaction/{id}/{type}", HttpMethod.Get).GetAwaiter().GetResult();
 
                 case BeginRequest b:
                     return Send("/transaction/begin", HttpMethod.Post, b);
@@ -113,9 +113,9 @@ namespace Resto.Front.Api.QuateRo
 
             var json = JsonConvert.SerializeObject(SendData);
 
-            // Blocks on the async call via Result, so the calling thread waits up to the 30-second
-            // timeout.
-            return SendAsync(url, httpMethod, json).Result;
+            // Blocks on the async call, unwrapped so that its own exception reaches the caller; the
+            // calling thread waits up to the 30-second timeout.
+            return SendAsync(url, httpMethod, json).GetAwaiter().GetResult();
         }
 
         private async Task<string> SendAsync(string url, HttpMethod httpMethod, string content = null)

@@ -7,11 +7,11 @@ namespace Resto.Front.Api.QuateRo.Models.Begins
     /// it is used for processing order's products to json
     /// </summary>
     internal sealed record CartEntry(
-        [JsonProperty("index")]                   string Index,
-        [JsonProperty("itemCode")]                string ItemCode,
-        [JsonProperty("groupCode")]               GroupCode GroupCode,
-        [JsonProperty("itemName")]                string ItemName,
-        [JsonProperty("pricePerUnit")]            double PricePerUnit,
-        [JsonProperty("quantity")]                int Quantity,
-        [JsonProperty("cash")]                    string Cash);
+        [property: JsonProperty("index")]                   string Index,
+        [property: JsonProperty("itemCode")]                string ItemCode,
+        [property: JsonProperty("groupCode")]               GroupCode GroupCode,
+        [property: JsonProperty("itemName")]                string ItemName,
+        [property: JsonProperty("pricePerUnit")]            double PricePerUnit,
+        [property: JsonProperty("quantity")]                int Quantity,
+        [property: JsonProperty("cash")]                    string Cash);
 }
