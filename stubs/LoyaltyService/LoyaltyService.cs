@@ -24,7 +24,7 @@ namespace LoyaltyService
 
     public sealed class Transaction
     {
-        public string Card { get; init; }
+        public Card Card { get; init; }
         public JObject Begin { get; init; }
         public decimal CreditSpent { get; set; }
         public decimal PrepaidSpent { get; set; }
@@ -119,7 +119,8 @@ namespace LoyaltyService
             if (path.EndsWith("/transaction/credit/spend") || path.EndsWith("/transaction/prepaid/spend"))
             {
                 var prepaid = path.EndsWith("/prepaid/spend");
-                var (transaction, card) = FindTransaction(body);
+                var transaction = FindTransaction(body["transactionId"]);
+                var card = transaction.Card;
                 var amount = (decimal)body["amount"];
                 if (amount <= 0 || amount > (prepaid ? card.Prepaid : card.Credit))
                 {
@@ -137,30 +138,29 @@ namespace LoyaltyService
                     transaction.CreditSpent += amount;
                 }
 
-                return Balance(body["transactionId"], transaction, card);
+                return Balance(body["transactionId"], transaction);
             }
 
             if (path.EndsWith("/transaction/prepaid/spending/cancel"))
             {
-                var (transaction, card) = FindTransaction(body);
-                card.Prepaid += transaction.PrepaidSpent;
+                var transaction = FindTransaction(body["transactionId"]);
+                transaction.Card.Prepaid += transaction.PrepaidSpent;
                 transaction.PrepaidSpent = 0;
-                return Balance(body["transactionId"], transaction, card);
+                return Balance(body["transactionId"], transaction);
             }
 
             if (path.EndsWith("/transaction/end"))
             {
-                var (transaction, card) = FindTransaction(body);
+                var transaction = FindTransaction(body["transactionId"]);
                 transaction.Status = (string)body["status"];
-                return Balance(body["transactionId"], transaction, card);
+                return Balance(body["transactionId"], transaction);
             }
 
             var parts = path.Split('/');
             if (method == "GET" && parts.Length > 3 && parts[^3] == "transaction")
             {
                 var id = new JObject { ["type"] = Uri.UnescapeDataString(parts[^1]), ["typeId"] = Uri.UnescapeDataString(parts[^2]) };
-                var (transaction, card) = FindTransaction(new JObject { ["transactionId"] = id });
-                return Balance(id, transaction, card);
+                return Balance(id, FindTransaction(id));
             }
 
             throw new InvalidOperationException($"Unknown path {path}");
@@ -170,7 +170,7 @@ namespace LoyaltyService
         {
             var card = FindCard((string)body["bimId"]);
             var id = Guid.NewGuid().ToString();
-            Transactions[id] = new Transaction { Card = (string)body["bimId"], Begin = body };
+            Transactions[id] = new Transaction { Card = card, Begin = body };
             var entries = ((JArray)body["cartEntries"] ?? new JArray()).Select(e => new
             {
                 index = (string)e["index"],
@@ -203,23 +203,23 @@ namespace LoyaltyService
             prepaidAvailable = card.Prepaid.ToString(),
         };
 
-        private static object Balance(JToken id, Transaction transaction, Card card) => new
+        private static object Balance(JToken id, Transaction transaction) => new
         {
             id,
             status = transaction.Status,
             creditSpent = transaction.CreditSpent,
             prepaidSpent = transaction.PrepaidSpent,
-            buyerInfo = BuyerInfo(card),
+            buyerInfo = BuyerInfo(transaction.Card),
         };
 
         private Card FindCard(string number)
             => !string.IsNullOrEmpty(number) && Cards.TryGetValue(number, out var card) ? card : throw new InvalidOperationException($"Card '{number}' is not found");
 
-        private (Transaction, Card) FindTransaction(JObject body)
+        private Transaction FindTransaction(JToken transactionId)
         {
-            var id = (string)body["transactionId"]?["typeId"];
+            var id = (string)transactionId?["typeId"];
             return id != null && Transactions.TryGetValue(id, out var transaction)
-                ? (transaction, Cards[transaction.Card])
+                ? transaction
                 : throw new InvalidOperationException($"Transaction '{id}' is not found");
         }
 
