@@ -81,9 +81,8 @@ namespace Resto.Front.Api.QuateRo
                     return Send("/buyer-info", HttpMethod.Post, d);
 
                 case TransactionStatusRequest c:
-                    // The placeholders in this path are sent literally and the request fields are
-                    // not used; it is a GET with no body.
-                    return SendAsync("/transaction/{id}/{type}", HttpMethod.Get).GetAwaiter().GetResult();
+                    // A GET with no body; the transaction's id and type go in the path.
+                    return SendAsync($"/transaction/{Uri.EscapeDataString(c.Id)}/{Uri.EscapeDataString(c.Type)}", HttpMethod.Get).GetAwaiter().GetResult();
 
                 case BeginRequest b:
                     return Send("/transaction/begin", HttpMethod.Post, b);

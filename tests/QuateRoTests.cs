@@ -14,6 +14,7 @@ using Resto.Front.Api.QuateRo.ChequeTaskProcessors;
 using Resto.Front.Api.QuateRo.Enums;
 using Resto.Front.Api.QuateRo.Helpers;
 using Resto.Front.Api.QuateRo.Models.CustomData;
+using Resto.Front.Api.QuateRo.Models.Transactions;
 using Resto.Front.Api.QuateRo.PaymentProcessor;
 using Resto.Front.Api.QuateRo.Properties;
 using Resto.Front.Api.QuateRo.QuateRo;
@@ -133,7 +134,7 @@ public sealed class QuateRoTests : IDisposable
         var (api, _, processor, _) = Parts();
         var context = new PaymentDataContext();
         var order = Order(
-            new OrderProductItem(Product("1", "3"), 100, 2),
+            new OrderProductItem(Product("1", "3"), 100, 2.5m),
             new OrderCompoundItem(new OrderCompoundItemComponent(Product("2"), 40), new OrderCompoundItemComponent(Product("3", "5"), 30), 1),
             new OrderServiceItem(Product("4"), 15));
         api.CollectData(order.Id, new ViewManagerStandIn("300"));
@@ -143,7 +144,7 @@ public sealed class QuateRoTests : IDisposable
         Assert.Equal(180m, _service.Cards["300"].Credit);
         var (transactionId, transaction) = _service.Transactions.Single();
         Assert.Equal(
-            ["1 F1 3 Dish 1 100 2", "2 F2 0 Dish 2 40 1", "3 F3 5 Dish 3 30 1", "4 F4 0 Dish 4 15 1"],
+            ["1 F1 3 Dish 1 100 2.5", "2 F2 0 Dish 2 40 1", "3 F3 5 Dish 3 30 1", "4 F4 0 Dish 4 15 1"],
             transaction.Begin["cartEntries"].Select(e => $"{e["index"]} {e["itemCode"]} {e["groupCode"]} {e["itemName"]} {e["pricePerUnit"]} {e["quantity"]}"));
         var data = Assert.IsType<CustomDataResult>(context.Data);
         Assert.Equal(("QUATERO", transactionId), (data.IdTransaction.Type, data.IdTransaction.TypeId));
@@ -174,7 +175,7 @@ public sealed class QuateRoTests : IDisposable
     {
         var entry = Assert.Single(PluginCartEntryHelpers.GetCartEntries(
             Order(new OrderCompoundItem(new OrderCompoundItemComponent(Product("2", "x"), 40), null, 3))));
-        Assert.Equal(("2", GroupCode.None, 3), (entry.Index, entry.GroupCode, entry.Quantity));
+        Assert.Equal(("2", GroupCode.None, 3m), (entry.Index, entry.GroupCode, entry.Quantity));
 
         Assert.Throws<NotSupportedException>(() => GetDataHelper.GetBeginRequest(Order(new OrderProductItem(Product("1"), 10, 1), new UnsupportedItem()), "300"));
     }
@@ -193,6 +194,8 @@ public sealed class QuateRoTests : IDisposable
         cheque.AfterDoCheque(new ChequeTask(order.Id, false), null);
 
         Assert.Equal("CONFIRM", _service.Transactions.Values.Single().Status);
+        var status = new QuateRoHttpClient().SendData(new TransactionStatusRequest(_service.Transactions.Keys.Single(), "QUATERO"));
+        Assert.Contains("\"status\":\"CONFIRM\"", status);
         Assert.Equal(250m, _service.Cards["300"].Credit);
         Assert.False(api.HasClient);
         Assert.False(_front.Buttons.Values.Single().IsChecked);

@@ -131,7 +131,7 @@ namespace Resto.Front.Api.QuateRo.Helpers
                 groupCode,
                 itemName,
                 (double)pricePerUnit,
-                (int)quantity,
+                quantity,
                 cash);
 
         #endregion

@@ -178,8 +178,8 @@ namespace LoyaltyService
                 groupCode = (string)e["groupCode"],
                 itemName = (string)e["itemName"],
                 pricePerUnit = (decimal)e["pricePerUnit"],
-                quantity = (int)e["quantity"],
-                cash = (decimal)e["pricePerUnit"] * (int)e["quantity"],
+                quantity = (decimal)e["quantity"],
+                cash = (decimal)e["pricePerUnit"] * (decimal)e["quantity"],
             }).ToList();
             var total = Amount(entries.Sum(e => e.cash));
             return new

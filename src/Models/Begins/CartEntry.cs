@@ -12,6 +12,6 @@ namespace Resto.Front.Api.QuateRo.Models.Begins
         [property: JsonProperty("groupCode")]               GroupCode GroupCode,
         [property: JsonProperty("itemName")]                string ItemName,
         [property: JsonProperty("pricePerUnit")]            double PricePerUnit,
-        [property: JsonProperty("quantity")]                int Quantity,
+        [property: JsonProperty("quantity")]                decimal Quantity,
         [property: JsonProperty("cash")]                    string Cash);
 }

@@ -8,7 +8,7 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults;
 /// One modified cart line. Record equality compares the two lists by reference, not by contents, so
 /// equal-looking entries can compare unequal.
 /// </summary>
-internal sealed record Entry(string Index, string ItemCode, string GroupCode, string ItemName, double PricePerUnit, int Quantity, 
+internal sealed record Entry(string Index, string ItemCode, string GroupCode, string ItemName, double PricePerUnit, decimal Quantity, 
     double Cash, EntryDiscount EntryDiscount, Discount Discount, double PrepaidReceived, List<string> Flags, List<UsedDiscount> UsedDiscounts)
 {
     [JsonProperty("index")] 
@@ -31,7 +31,7 @@ internal sealed record Entry(string Index, string ItemCode, string GroupCode, st
     public double PricePerUnit { get; private set; } = PricePerUnit;
 
     [JsonProperty("quantity")] 
-    public int Quantity { get; private set; } = Quantity;
+    public decimal Quantity { get; private set; } = Quantity;
 
     [JsonProperty("cash")] 
     public double Cash { get; private set; } = Cash;

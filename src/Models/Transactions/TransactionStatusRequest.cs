@@ -3,8 +3,8 @@ namespace Resto.Front.Api.QuateRo.Models.Transactions;
 using Resto.Front.Api.QuateRo.Interface;
 
 /// <summary>
-/// Empty marker type; it exists only to be passed as ISendData.
+/// Asks for the status of the transaction with this id and type.
 /// </summary>
-internal sealed class TransactionStatusRequest : ISendData
+internal sealed record TransactionStatusRequest(string Id, string Type) : ISendData
 {
 }
