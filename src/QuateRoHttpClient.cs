@@ -73,9 +73,9 @@ namespace Resto.Front.Api.QuateRo
         /// Dispatches on the runtime type of the request; each type maps to one endpoint, and any
         /// other type, or null, throws NotSupportedException.
         /// </summary>
-        public string SendData(ISendData SendData)
+        public string SendData(ISendData request)
         {
-            switch (SendData)
+            switch (request)
             {
                 case BuyerRequest d:
                     return Send("/buyer-info", HttpMethod.Post, d);
@@ -100,17 +100,17 @@ namespace Resto.Front.Api.QuateRo
                     return Send("/transaction/prepaid/spending/cancel", HttpMethod.Post, h);
 
                 default:
-                    throw new NotSupportedException(SendData?.GetType().Name + " " + Resource.NotSupported);
+                    throw new NotSupportedException(request?.GetType().Name + " " + Resource.NotSupported);
             }
         }
 
 
 
-        private string Send(string url, HttpMethod httpMethod, ISendData SendData)
+        private string Send(string url, HttpMethod httpMethod, ISendData request)
         {
-            ExtensionLogs.DebugInfo(PluginContext.Log, $"Start::content is", SendData);
+            ExtensionLogs.DebugInfo(PluginContext.Log, $"Start::content is", request);
 
-            var json = JsonConvert.SerializeObject(SendData);
+            var json = JsonConvert.SerializeObject(request);
 
             // Blocks on the async call, unwrapped so that its own exception reaches the caller; the
             // calling thread waits up to the 30-second timeout.
@@ -162,7 +162,7 @@ namespace Resto.Front.Api.QuateRo
             {
                 case HttpStatusCode.BadRequest:
                 case HttpStatusCode.Forbidden:
-                    var errorMessage = HttpClientHelper.TryGetBedResult(response);
+                    var errorMessage = HttpClientHelper.TryGetBadResult(response);
 
                     PluginContext.Log.Error(errorMessage);
 

@@ -62,10 +62,10 @@ namespace Resto.Front.Api.QuateRo.Helpers
                 cartEntries);
         }
 
-        internal static CreditSpendRequest GetCreditRequest(string transactionId, decimal _bonused, string paymentSystemName)
-            => new (new (paymentSystemName.ToUpper(), transactionId), _bonused);
+        internal static CreditSpendRequest GetCreditRequest(string transactionId, decimal amount, string paymentSystemName)
+            => new (new (paymentSystemName.ToUpper(), transactionId), amount);
 
-        internal static CustomDataResult GetCustomRequest(DataResult endTransactionRequest)
-            => new (endTransactionRequest.Id, endTransactionRequest.BuyerInfo, endTransactionRequest.StoreId, endTransactionRequest.TerminalId);
+        internal static CustomDataResult GetCustomRequest(DataResult dataResult)
+            => new (dataResult.Id, dataResult.BuyerInfo, dataResult.StoreId, dataResult.TerminalId);
     }
 }

@@ -25,7 +25,7 @@ namespace Resto.Front.Api.QuateRo.Helpers
         /// <summary>
         /// The message of the ErrorRequest body, else the body itself, else the status.
         /// </summary>
-        internal static string TryGetBedResult(HttpResponseMessage response)
+        internal static string TryGetBadResult(HttpResponseMessage response)
         {
             var body = response.Content.ReadAsStringAsync().Result;
             try

@@ -5,6 +5,6 @@ namespace Resto.Front.Api.QuateRo.Interface
         /// <summary>
         /// Sends the request to its endpoint and returns the response body.
         /// </summary>
-        string SendData(ISendData SendData);
+        string SendData(ISendData request);
     }
 }

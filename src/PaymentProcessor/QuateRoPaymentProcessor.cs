@@ -42,9 +42,9 @@ namespace Resto.Front.Api.QuateRo.PaymentProcessor
         public string PaymentSystemKey => "QuateRo";
         public string PaymentSystemName => "QuateRo";
 
-        internal QuateRoPaymentProcessor(IQuateRoApi quateRoAppi, IQuateRoButton quateRoButton)
+        internal QuateRoPaymentProcessor(IQuateRoApi quateRoApi, IQuateRoButton quateRoButton)
         {
-            _quateRoApi = quateRoAppi;
+            _quateRoApi = quateRoApi;
 
             _quateRoButton = quateRoButton;
         }
