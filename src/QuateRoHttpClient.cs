@@ -14,7 +14,7 @@ using Resto.Front.Api.QuateRo.Models.Buyers;
 using Resto.Front.Api.QuateRo.Models.CreditSpends;
 using Resto.Front.Api.QuateRo.Models.Ends;
 using Resto.Front.Api.QuateRo.Models.Spends;
-using Resto.Front.Api.QuateRo.Models.SpendCancles;
+using Resto.Front.Api.QuateRo.Models.SpendCancels;
 using Resto.Front.Api.QuateRo.Models.Transactions;
 using Resto.Front.Api.QuateRo.Properties;
 using Resto.Front.Api.QuateRo.Resources;

@@ -6,7 +6,7 @@ using Resto.Front.Api.QuateRo.Models.CreditSpends;
 using Resto.Front.Api.QuateRo.Models.CustomData;
 using Resto.Front.Api.QuateRo.Models.DataResults;
 using Resto.Front.Api.QuateRo.Models.Ends;
-using Resto.Front.Api.QuateRo.Models.SpendCancles;
+using Resto.Front.Api.QuateRo.Models.SpendCancels;
 using Resto.Front.Api.QuateRo.Properties;
 using Resto.Front.Api.QuateRo.Resources;
 using Resto.Front.Api.UI;

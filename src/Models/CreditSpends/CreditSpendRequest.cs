@@ -1,4 +1,4 @@
-using Resto.Front.Api.QuateRo.Models.SpendCancles;
+using Resto.Front.Api.QuateRo.Models.SpendCancels;
 using Resto.Front.Api.QuateRo.Models.Spends;
 
 namespace Resto.Front.Api.QuateRo.Models.CreditSpends

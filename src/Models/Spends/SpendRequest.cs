@@ -1,7 +1,7 @@
 namespace Resto.Front.Api.QuateRo.Models.Spends;
 
 using Newtonsoft.Json;
-using Resto.Front.Api.QuateRo.Models.SpendCancles;
+using Resto.Front.Api.QuateRo.Models.SpendCancels;
 
 /// <summary>
 /// Inherits the transactionId JSON field from SpendCancelRequest and adds amount.

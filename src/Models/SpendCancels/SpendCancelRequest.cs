@@ -1,4 +1,4 @@
-namespace Resto.Front.Api.QuateRo.Models.SpendCancles;
+namespace Resto.Front.Api.QuateRo.Models.SpendCancels;
 
 using Newtonsoft.Json;
 using Resto.Front.Api.QuateRo.Interface;

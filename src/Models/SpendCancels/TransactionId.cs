@@ -1,4 +1,4 @@
-namespace Resto.Front.Api.QuateRo.Models.SpendCancles;
+namespace Resto.Front.Api.QuateRo.Models.SpendCancels;
 
 /// <summary>
 /// Adds no members; it reuses Id's Type and TypeId under a transaction-specific name.

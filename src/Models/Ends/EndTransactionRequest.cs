@@ -8,7 +8,7 @@ using Resto.Front.Api.QuateRo.Interface;
 /// </summary>
 internal sealed record EndTransactionId(
     string Type,
-    string TypeId) : Resto.Front.Api.QuateRo.Models.SpendCancles.TransactionId(Type, TypeId);
+    string TypeId) : Resto.Front.Api.QuateRo.Models.SpendCancels.TransactionId(Type, TypeId);
 
 /// <summary>
 /// Status is sent as free text; its allowed values are not checked here.
