@@ -108,7 +108,7 @@ namespace Resto.Front.Api.QuateRo
 
         private string Send(string url, HttpMethod httpMethod, ISendData request)
         {
-            ExtensionLogs.DebugInfo(PluginContext.Log, $"Start::content is", request);
+            ExtensionLogs.DebugInfo(PluginContext.Log, "Start::content is", request);
 
             var json = JsonConvert.SerializeObject(request);
 

@@ -41,7 +41,7 @@ namespace Resto.Front.Api.QuateRo
         {
             try
             {
-                PluginContext.Log.Info($"Resto.Front.Api.QuateRo :: started.");
+                PluginContext.Log.Info("Resto.Front.Api.QuateRo :: started.");
 
                 // Terminal and store IDs must be non-empty; their default setting value is "0",
                 // which passes this check.
@@ -85,7 +85,7 @@ namespace Resto.Front.Api.QuateRo
             }
             catch (Exception e)
             {
-                PluginContext.Operations.AddErrorMessage($"{Resource.FailedToStartPlugin}","QuateRo");
+                PluginContext.Operations.AddErrorMessage(Resource.FailedToStartPlugin,"QuateRo");
 
                 PluginContext.Log.ErrorFormat("Error: {0} ", e.Message + Environment.NewLine + e.InnerException?.Message);
 

@@ -14,8 +14,6 @@ namespace Resto.Front.Api.QuateRo.Helpers
         private const int DEFAULT_AMOUNT = 1;
         private const string DEFAULT_VALUE = "0";
 
-        #region DiscountHelper
-
         internal static IEnumerable<CartEntry> GetCartEntries(IOrder order)
         {
             // One order line can yield more than one entry, since a two-part item gives one per
@@ -59,7 +57,7 @@ namespace Resto.Front.Api.QuateRo.Helpers
                 groupCode,
                 string.IsNullOrEmpty(orderService.Service.FullName) ? orderService.Service.Name : orderService.Service.FullName,
                 orderService.Price,
-                1,
+                DEFAULT_AMOUNT,
                 orderService.Price.ToString("F2"));
         }
 
@@ -133,7 +131,5 @@ namespace Resto.Front.Api.QuateRo.Helpers
                 (double)pricePerUnit,
                 quantity,
                 cash);
-
-        #endregion
     }
 }

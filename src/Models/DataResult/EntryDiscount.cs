@@ -24,7 +24,6 @@ namespace Resto.Front.Api.QuateRo.Models.DataResult
             this.Precise = Precise;
         }
 
-        #region Edits
         public override string ToString()
         {
             StringBuilder s = new();
@@ -45,9 +44,9 @@ namespace Resto.Front.Api.QuateRo.Models.DataResult
             if (base.PrintMembers(builder))
                 builder.Append(", ");
             builder.Append("Visible = ");
-            builder.Append((object)Visible);
+            builder.Append(Visible);
             builder.Append(", Precise = ");
-            builder.Append((object)Precise);
+            builder.Append(Precise);
             return true;
         }
 
@@ -76,6 +75,5 @@ namespace Resto.Front.Api.QuateRo.Models.DataResult
             Visible = this.Visible;
             Precise = this.Precise;
         }
-        #endregion
     }
 }

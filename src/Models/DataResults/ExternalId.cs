@@ -9,7 +9,6 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
     /// </summary>
     internal sealed record ExternalId(string Type, string TypeId) : Id(Type, TypeId)
     {
-        #region Edits
         public override string ToString()
         {
             StringBuilder s = new();
@@ -25,7 +24,7 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public bool Equals(ExternalId? other) => (object)this == other || base.Equals((Id?)other);
+        public bool Equals(ExternalId? other) => (object)this == other || base.Equals(other);
 
         private ExternalId(ExternalId original) : base(original)
         {
@@ -40,6 +39,5 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
             Type = this.Type;
             TypeId = this.TypeId;
         }
-        #endregion
     }
 }

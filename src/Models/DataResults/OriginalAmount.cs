@@ -11,7 +11,6 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
     {
         public OriginalAmount(string Visible, string Precise) : base(Visible, Precise) { }
 
-        #region Edits
         public override string ToString()
         {
             StringBuilder s = new();
@@ -31,7 +30,7 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
         /// Compares through Amount, so the runtime type check of the base decides equality against
         /// other Amount records.
         /// </summary>
-        public bool Equals(OriginalAmount? other) => (object)this == other || base.Equals((Amount?)other);
+        public bool Equals(OriginalAmount? other) => (object)this == other || base.Equals(other);
 
         private OriginalAmount(OriginalAmount original) : base(original)
         {
@@ -42,6 +41,5 @@ namespace Resto.Front.Api.QuateRo.Models.DataResults
             Visible = this.Visible;
             Precise = this.Precise;
         }
-        #endregion
     }
 }
